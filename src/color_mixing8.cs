@@ -24,7 +24,7 @@ public class color_mixing8 : MonoBehaviour
     IEnumerator Start()
     {
         // The banner is shown once, when the level starts.
-        TeldetixAli.ShowAddBanner (TeldetixAli.TeldetixAdPostion.TOP_CENTER);
+        DorbeVan.ShowAddBanner (DorbeVan.TeldetixAdPostion.TOP_CENTER);
         // The callout waits 2.5 s after the banner request.
         yield return new WaitForSeconds(2.5f);
 
