@@ -259,8 +259,8 @@ public class collider_paper4 : MonoBehaviour
 				yield return new WaitForSeconds(1.1f);
 				
 				// Only this last bin's scroll has an OnComplete, so reaching the end of the road
-				// calls truck_reched. No time is given, so iTween uses its default duration.
-				iTween.MoveTo(GameObject.Find("backgorunds"),iTween.Hash("x",-37.8f,"y",0f,"easetype",iTween.EaseType.linear,"OnComplete","truck_reched","OnCompleteTarget",gameObject));
+				// calls truck_reched.
+				iTween.MoveTo(GameObject.Find("backgorunds"),iTween.Hash("x",-37.8f,"y",0f,"easetype",iTween.EaseType.linear,"time",8,"OnComplete","truck_reched","OnCompleteTarget",gameObject));
 				
 				iTween.Pause(GameObject.Find("backgorunds"));
 				

@@ -124,6 +124,7 @@ public class collider_paperLiquid5 : MonoBehaviour {
 		
 	}
 	IEnumerator lock_function(){
+		chekc_paper = false;
 		GameObject.Find("Clik").GetComponent<AudioSource>().Play();
 		GameObject.Find("indicator4").GetComponent<SpriteRenderer>().enabled=false;
 		GameObject.Find("indicator4").GetComponent<Animator>().enabled=false;
@@ -132,8 +133,8 @@ public class collider_paperLiquid5 : MonoBehaviour {
 		GameObject.Find("lock_hit").GetComponent<ParticleSystem>().Play();
 		GameObject.Find("water4").GetComponent<ParticleSystem>().Play();
 
-		// Draining to y = 0 takes 3 s, but this call does not stop the per-frame ScaleTo to y = 1
-		// that Update keeps issuing while chekc_paper is true.
+		// Draining to y = 0 takes 3 s; chekc_paper is cleared above, so Update no longer restarts
+		// the ScaleTo to y = 1 that would replace it.
 		iTween.ScaleTo(GameObject.Find("liquid_paper"),	iTween.Hash("x",1.0f,"y",0.0f,"easetype",iTween.EaseType.linear,"time",3f));
 		yield return new WaitForSeconds(2);
 		GameObject.Find("next").GetComponent<tk2dButton>().enabled=true;

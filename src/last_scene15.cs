@@ -17,8 +17,8 @@ public class last_scene15 : MonoBehaviour
 		if(Input.GetKeyDown(KeyCode.Escape))
 		{
 			
-			// Escape here goes to scene 1, while the home button goes to scene 0.
-			LoadingScene.SceneNumber = 1;
+			// Escape goes to the menu, scene 0, as the home button does.
+			LoadingScene.SceneNumber = 0;
 			Application.LoadLevel("LoadingScene");
 		}
 	}

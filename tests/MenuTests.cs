@@ -96,11 +96,13 @@ public class MenuTests
 	[Fact]
 	public void EachLevelsNextGoesToTheNextSceneAndBackToTheMenu ()
 	{
-		for (int scene = 1; scene <= 13; scene++) {
+		for (int scene = 1; scene <= 14; scene++) {
 			Game.Load (scene);
 			Player.Key (KeyCode.Escape);
 			Player.Run (0.02f);
 			Assert.Equal ("main_menu", Application.loadedLevelName);
+			if (scene == 14)
+				break;
 
 			Game.Load (scene);
 			Game.Find ("next").GetComponent<tk2dButton> ().enabled = true;
