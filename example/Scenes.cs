@@ -102,23 +102,23 @@ public static class Scenes
 	}
 
 	// The kite choice (5) and the rival choice (6): the second and third kites are locked behind a
-	// rewarded video.
+	// rewarded video. The reward script sits after the kite's button, so the tap that unlocks a kite
+	// does not pick it too.
 	static void KiteChoice<T> (string second, string third) where T : MonoBehaviour
 	{
 		MainScript<T> ();
-		foreach (string kite in new[] { second, third }) {
-			RewardedButtonGameObject locked = Get (kite).AddComponent<RewardedButtonGameObject> ();
-			locked.videoIcon = Get (kite + "_video");
-			locked.RewardedPopUp = Get ("RewardedPopUp");
-			locked.lockIcon = new Sprite ("lock");
-			ColliderOn (kite);
-		}
 		Button ("next_btn", "Main", "change_kite_next");
 		Button ("back_btn", "Main", "change_kite_back");
 		Button ("kite1", "Main", "kite_selection1");
 		Button (second, "Main", "kite_selection2");
 		Button (third, "Main", "kite_selection3");
 		Button ("next", "Main", "next_level");
+		foreach (string kite in new[] { second, third }) {
+			RewardedButtonGameObject locked = Get (kite).AddComponent<RewardedButtonGameObject> ();
+			locked.videoIcon = Get (kite + "_video");
+			locked.RewardedPopUp = Get ("RewardedPopUp");
+			locked.lockIcon = new Sprite ("lock");
+		}
 	}
 
 	static void ColorMixing ()
