@@ -11,6 +11,7 @@ public class FirstLevelsTests
 		wood_collection2 main = Game.Script<wood_collection2> ();
 		Transform backgrounds = Game.Find ("backgrounds").transform;
 		Player.Run (14.4f);
+		Assert.True (Game.Saw ("ad banner at TOP_LEFT"));
 		Assert.False (main.steering.activeSelf);
 		Player.Run (0.2f);
 		Assert.True (main.steering.activeSelf);
@@ -56,6 +57,7 @@ public class FirstLevelsTests
 	{
 		Game.Load (2);
 		Player.Run (4.4f);
+		Assert.True (Game.Saw ("ad banner at TOP_LEFT"));
 		Player.Click ("on_btn");
 		Assert.False (Game.Shown ("ON"));
 		Player.Run (0.2f);
@@ -84,6 +86,7 @@ public class FirstLevelsTests
 		collider_paper4 truck = Game.Find ("Truck_main").GetComponent<collider_paper4> ();
 		Transform backgrounds = Game.Find ("backgorunds").transform;
 		Player.Run (6.3f);
+		Assert.True (Game.Saw ("ad banner at TOP_LEFT"));
 		Game.AssertAt (1.10f, -1.52f, truck.transform.localPosition);
 
 		for (int bin = 0; bin < 3; bin++) {
@@ -127,6 +130,7 @@ public class FirstLevelsTests
 		Game.Load (4);
 		Player.Run (0.02f);
 		Assert.Equal (1, GameManager.Instance.paper_counter);
+		Assert.True (Game.Saw ("ad banner at TOP_LEFT"));
 		Player.Run (4.6f);
 		string[] sheets = { "ypaper", "bpaper", "rpaper" };
 		for (int sheet = 0; sheet < 3; sheet++) {

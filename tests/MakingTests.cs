@@ -87,6 +87,7 @@ public class MakingTests
 		GameManager.Instance.making_kite_select = kite;
 		Game.Load (7);
 		Player.Run (4.6f);
+		Assert.True (Game.Saw ("ad banner at TOP_CENTER"));
 		Player.Click ("machine_btn");
 		Player.Run (0.9f);
 		foreach (string bottle in order.Split (',')) {
@@ -177,6 +178,7 @@ public class MakingTests
 		GameManager.Instance.making_kite_select = 2;
 		Game.Load (9);
 		Player.Run (3f);
+		Assert.True (Game.Saw ("ad banner at TOP_CENTER"));
 		Assert.False (Game.Shown ("kite2"));
 		Player.Run (0.1f);
 		Assert.True (Game.Shown ("kite2"));
