@@ -6,8 +6,7 @@ using System.Collections;
 /// </summary>
 public class competitor_kite_selection7 : MonoBehaviour {
 	/// <summary>
-	/// Static, so it outlives a scene load; the escape key and the kite picks leave it unchanged,
-	/// and only loadnext puts it back to 1.
+	/// Static, so it outlives a scene load; Start calls loadnext, which puts it back to 1.
 	/// </summary>
 	static int counter=1;
 	/// <summary>
@@ -15,6 +14,7 @@ public class competitor_kite_selection7 : MonoBehaviour {
 	/// settled.
 	/// </summary>
 	IEnumerator Start () {
+		loadnext ();
 		DorbeVan.ShowAddBanner (DorbeVan.TeldetixAdPostion.TOP_CENTER);
 		yield return new WaitForSeconds (2.5f);
 		GameObject.Find ("next_btn").GetComponent<tk2dButton> ().enabled = true;

@@ -4,11 +4,12 @@ using System.Collections;
 public class maker_kite_selection6 : MonoBehaviour
 {
 	/// <summary>
-	/// counter is static, so it keeps its value across scene loads. The carousel can reopen on kite
-	/// 2 or 3 while the objects start in their kite 1 layout. loadnext sets it back to 1.
+	/// counter is static, so it keeps its value across scene loads; Start calls loadnext to set it
+	/// back to 1, so the carousel opens on kite 1 as the objects are laid out.
 	/// </summary>
 	static int counter = 1;
 	IEnumerator Start(){
+		loadnext();
 		DorbeVan.ShowAddBanner(DorbeVan.TeldetixAdPostion.TOP_CENTER);
 		yield return new WaitForSeconds (2.5f);
 		GameObject.Find ("next_btn").GetComponent<tk2dButton>().enabled = true;

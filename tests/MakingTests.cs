@@ -31,6 +31,13 @@ public class MakingTests
 
 		Player.Click ("back_btn");
 		Player.Run (1.6f);
+		Game.AssertAt (0f, 0.84f, Game.Find (second).transform.localPosition);
+
+		Application.LoadLevel (scene);
+		Player.Run (2.6f);
+		Player.Click ("next_btn");
+		Player.Run (1.6f);
+		Game.AssertAt (0f, 0.84f, Game.Find (second).transform.localPosition);
 		Player.Click ("back_btn");
 		Player.Run (1.6f);
 		Game.AssertAt (0f, 0.84f, Game.Find ("kite1").transform.localPosition);
