@@ -30,9 +30,10 @@ public class FirstLevelsTests
 		Assert.False (main.steering.activeSelf);
 		Assert.True (Game.Shown ("indicator"));
 		for (int log = 1; log <= 5; log++) {
+			Game.Find ("wood" + log).GetComponent<SpriteRenderer> ().enabled = true;
 			Assert.True (Player.Drag ("wood" + log, "tanga"));
 			Assert.True (Game.Shown ("wood" + log + "t"));
-			Assert.False (Game.ColliderOn ("wood" + log));
+			Assert.False (Game.Shown ("wood" + log) || Game.ColliderOn ("wood" + log));
 		}
 		Assert.Same (Game.Find ("tanga").transform, Game.Find ("wood3").transform.parent);
 		Assert.True (main.steering.activeSelf);
@@ -70,6 +71,7 @@ public class FirstLevelsTests
 			for (int piece = log * 5 - 4; piece <= log * 5; piece++)
 				Assert.True (Game.Shown ("wood-picec" + piece + " (1)"));
 			Assert.False (Game.Shown ("wood-picec" + (log * 5 + 1) + " (1)"));
+			Assert.Equal (log < 5, Game.ColliderOn ("wood" + (log + 1)));
 		}
 		Game.Next (2.5f);
 		Assert.Equal ("paper_collection", Application.loadedLevelName);
