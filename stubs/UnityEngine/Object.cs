@@ -180,8 +180,6 @@ namespace UnityEngine
 			Player.objects.Remove (this);
 			foreach (Component component in components)
 				component.destroyed = true;
-			foreach (Transform child in transform.children.ToList ())
-				Destroy (child.gameObject);
 		}
 	}
 
@@ -189,7 +187,6 @@ namespace UnityEngine
 	public class Transform : Component
 	{
 		Transform parentTransform;
-		internal readonly List<Transform> children = new List<Transform> ();
 
 		public Vector3 localPosition;
 		public Vector3 localScale = new Vector3 (1f, 1f, 1f);
@@ -205,11 +202,7 @@ namespace UnityEngine
 			get { return parentTransform; }
 			set {
 				Vector3 world = position;
-				if (parentTransform != null)
-					parentTransform.children.Remove (this);
 				parentTransform = value;
-				if (value != null)
-					value.children.Add (this);
 				position = world;
 			}
 		}

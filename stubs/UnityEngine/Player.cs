@@ -23,7 +23,7 @@ namespace UnityEngine
 
 	public static class Player
 	{
-		public const double FrameTime = 0.02;
+		internal const double FrameTime = 0.02;
 		const int DragFrames = 5;
 
 		internal static readonly List<GameObject> objects = new List<GameObject> ();
@@ -39,7 +39,7 @@ namespace UnityEngine
 		// One line per event, without its time: what the console shows after the time.
 		public static readonly List<string> Transcript = new List<string> ();
 
-		public static double Time { get { return frame * FrameTime; } }
+		internal static double Time { get { return frame * FrameTime; } }
 
 		// Appends a scene to the build list; its build index is the order added.
 		public static void AddScene (string name, Action build)

@@ -50,37 +50,37 @@ public class iTween : MonoBehaviour
 		Vector3[] nodes = args ["path"] as Vector3[];
 		if (nodes != null) {
 			tween.path = new[] { at }.Concat (nodes).ToArray ();
-			tween.Begin (at, at, Length (tween.path));
+			tween.Begin (at, at);
 		} else
-			tween.Begin (at, args.ContainsKey ("position") ? (Vector3) args ["position"] : Axes (at, args, 0f), -1f);
+			tween.Begin (at, args.ContainsKey ("position") ? (Vector3) args ["position"] : Axes (at, args, 0f));
 	}
 
 	// z and the other axes in degrees.
 	public static void RotateTo (GameObject target, Hashtable args)
 	{
 		Vector3 at = target.transform.eulerAngles;
-		Launch (target, "rotate", args).Begin (at, Axes (at, args, 0f), -1f);
+		Launch (target, "rotate", args).Begin (at, Axes (at, args, 0f));
 	}
 
 	// z and the other axes in whole turns.
 	public static void RotateBy (GameObject target, Hashtable args)
 	{
 		Vector3 at = target.transform.eulerAngles;
-		Launch (target, "rotate", args).Begin (at, Axes (at, args, 360f), -1f);
+		Launch (target, "rotate", args).Begin (at, Axes (at, args, 360f));
 	}
 
 	// An axis not named keeps its value.
 	public static void ScaleTo (GameObject target, Hashtable args)
 	{
 		Vector3 at = target.transform.localScale;
-		Launch (target, "scale", args).Begin (at, Axes (at, args, 0f), -1f);
+		Launch (target, "scale", args).Begin (at, Axes (at, args, 0f));
 	}
 
 	// Shakes about the start scale by the named amounts and ends there.
 	public static void ShakeScale (GameObject target, Hashtable args)
 	{
 		Vector3 at = target.transform.localScale;
-		Launch (target, "shake", args).Begin (at, Axes (new Vector3 (0f, 0f, 0f), args, 0f), -1f);
+		Launch (target, "shake", args).Begin (at, Axes (new Vector3 (0f, 0f, 0f), args, 0f));
 	}
 
 	// These act on every tween of the object; a paused tween does not advance.
@@ -143,12 +143,11 @@ public class iTween : MonoBehaviour
 	}
 
 	// time, 1 s where none is given, or speed: units or degrees a second over the distance.
-	void Begin (Vector3 start, Vector3 end, float distance)
+	void Begin (Vector3 start, Vector3 end)
 	{
 		from = start;
 		to = end;
-		if (distance < 0f)
-			distance = (end - start).magnitude;
+		float distance = path != null ? Length (path) : (end - start).magnitude;
 		time = args.ContainsKey ("speed") ? distance / (float) args ["speed"] : args.ContainsKey ("time") ? (float) args ["time"] : 1f;
 	}
 
