@@ -217,6 +217,8 @@ public static class Scenes
 		Button ("left_button", "Main", "kie_fly", 4);
 		Button ("hold_button", "Main", "kie_fly", 5);
 		Button ("next", "Main", "next_level");
+		Get ("tharadp").GetComponent<SpriteRenderer> ().enabled = true;
+		Get ("theradi").GetComponent<SpriteRenderer> ().enabled = true;
 	}
 
 	static void DholDance ()

@@ -82,8 +82,8 @@ public class LastLevelsTests
 		Assert.Null (Game.Find ("kite1").transform.parent);
 		Player.Run (0.3f);
 		Assert.Same (Game.Find ("Main").transform, Game.Find ("kite1").transform.parent);
-		Assert.False (Game.Shown ("tharadp"));
-		Assert.True (Game.Shown ("theradi"));
+		Assert.True (Game.Saw ("sprite tharadp hidden"));
+		Assert.False (Game.Saw ("sprite theradi hidden"));
 		Game.Next (5.4f);
 		Assert.Equal ("dhol_dance", Application.loadedLevelName);
 	}
@@ -100,8 +100,8 @@ public class LastLevelsTests
 		Player.Run (0.3f);
 		Assert.Same (Game.Find ("Main").transform, Game.Find ("look3").transform.parent);
 		Assert.Null (Game.Find ("kite1").transform.parent);
-		Assert.False (Game.Shown ("theradi"));
-		Assert.True (Game.Shown ("tharadp"));
+		Assert.True (Game.Saw ("sprite theradi hidden"));
+		Assert.False (Game.Saw ("sprite tharadp hidden"));
 	}
 
 	[Fact]
@@ -125,11 +125,9 @@ public class LastLevelsTests
 	}
 
 	// Up, then (after pulling back with left, which brings right back alone) right once it comes on:
-	// the duel starts with the hold button on and both strings shown.
+	// the duel starts with the hold button on.
 	static void Duel (bool pullBack = false)
 	{
-		Game.Find ("tharadp").GetComponent<SpriteRenderer> ().enabled = true;
-		Game.Find ("theradi").GetComponent<SpriteRenderer> ().enabled = true;
 		Player.Click ("up_button");
 		Player.Run (3.1f);
 		Assert.True (Game.On ("down_button") && Game.On ("right_btn") && Game.On ("left_button"));

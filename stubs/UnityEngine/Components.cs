@@ -6,8 +6,8 @@ namespace UnityEngine
 	public class SpriteRenderer : Component
 	{
 		bool shown = true;
+		Sprite shownSprite;
 
-		public Sprite sprite;
 		public Color color = Color.white;
 		public int sortingOrder;
 
@@ -17,6 +17,15 @@ namespace UnityEngine
 				if (value != shown)
 					Player.Log ("sprite " + name + (value ? " shown" : " hidden"));
 				shown = value;
+			}
+		}
+
+		public Sprite sprite {
+			get { return shownSprite; }
+			set {
+				if (value != shownSprite)
+					Player.Log ("sprite " + name + " is " + (value == null ? "none" : value.name));
+				shownSprite = value;
 			}
 		}
 

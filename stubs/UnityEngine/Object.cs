@@ -131,6 +131,8 @@ namespace UnityEngine
 
 		public void SetActive (bool value)
 		{
+			if (value != activeSelf)
+				Player.Log ("object " + name + (value ? " shown" : " hidden"));
 			activeSelf = value;
 		}
 
