@@ -1,8 +1,26 @@
 // The scene wiring, in place of Unity's scene files (shared/scenes.md): the build list in order, each
 // scene building only what the scripts need before any of them runs: the object that carries each
-// script, the fields the scene sets, the buttons, tags and the colliders that start on. Every other
-// object comes from GameObject.Find's blank placeholders.
+// script, the fields the scene sets, the buttons and UI controls, tags and the colliders that start
+// on. Every other object comes from GameObject.Find's blank placeholders.
 using UnityEngine;
+
+// A UI control of the scene: pressed, it sends its target one message; released, the other, if any.
+public class Control : MonoBehaviour
+{
+	public GameObject target;
+	public string pressed, released;
+
+	void OnMouseDown ()
+	{
+		target.SendMessage (pressed);
+	}
+
+	void OnMouseUp ()
+	{
+		if (released != null)
+			target.SendMessage (released);
+	}
+}
 
 public static class Scenes
 {
@@ -38,6 +56,10 @@ public static class Scenes
 		exit.buttonClickSound = new AudioClip ("button click");
 		exit.RateUs_Android = "https://play.google.com/store/apps/details";
 		exit.MoreFun_Android = "https://play.google.com/store/apps/developer";
+		foreach (string name in new[] { "YesButton", "NoButton", "rateButton", "moreFunButton" }) {
+			Get (name).transform.parent = exit.ExitPopBg.transform;
+			Control (name, "Main", name);
+		}
 		Get ("BgSound").AddComponent<BgSoundScript> ();
 		Button ("play_button", "Main", "play_game");
 		Button ("Rate_Us", "Main", "rate_us");
@@ -47,7 +69,7 @@ public static class Scenes
 	static void WoodCollection ()
 	{
 		wood_collection2 main = MainScript<wood_collection2> ();
-		main.steering = Inactive ("steering");
+		main.steering = Steering ("Main");
 		main.front_tyrerun = Get ("front_tyrerun");
 		main.back_tyrerun = Get ("back_tyrerun");
 		GameObject[] wood = new GameObject[5];
@@ -77,7 +99,7 @@ public static class Scenes
 	{
 		MainScript<paper_collection4> ();
 		collider_paper4 truck = Get ("Truck_main").AddComponent<collider_paper4> ();
-		truck.steering = Inactive ("steering");
+		truck.steering = Steering ("Truck_main");
 		truck.front_tyrerun = Get ("tyre_front");
 		truck.back_tyrerun = Get ("tyrer_back");
 		Draggable ("pdust_bin");
@@ -142,6 +164,9 @@ public static class Scenes
 		foreach (string name in new[] { "cuttingMachine", "presser_machine", "drayer_machine", "1picec4", "right_piece", "left_piece",
 			"k2Ppiece_right", "k2Ppiece_left", "k3_greenpieces", "k3_Orpiece1", "kite1_stick1", "k2Stick1", "k3_stick1" })
 			Draggable (name);
+		// The cut shapes are laid out in the assembly area that the camera pans to, off the pieces.
+		foreach (string name in new[] { "ref_shapkite1", "ref_kite_shape", "ref_k3pink_shape" })
+			Get (name).transform.position = new Vector3 (9.56f, 0f, 0f);
 		Tag ("dot{0}", 1, 46, "kite1_dot");
 		Tag ("dot ({0})", 49, 89, "kite1_pieces_dot");
 		Tag ("dot ({0})", 23, 48, "kite1_pieces_dot2");
@@ -188,7 +213,7 @@ public static class Scenes
 	{
 		MainScript<delivery_boxes12> ();
 		collider_delievryBoxes12 truck = Get ("Truck_main").AddComponent<collider_delievryBoxes12> ();
-		truck.steering = Inactive ("steering");
+		truck.steering = Steering ("Truck_main");
 		truck.front_tyrerun = Get ("tyre_front");
 		truck.back_tyrerun = Get ("tyrer_back");
 		for (int i = 1; i <= 3; i++)
@@ -244,11 +269,23 @@ public static class Scenes
 		return new GameObject ("Main").AddComponent<T> ();
 	}
 
-	static GameObject Inactive (string name)
+	// The steering, hidden until a script shows it: held, it drives the driver on.
+	static GameObject Steering (string driver)
 	{
-		GameObject g = Get (name);
+		GameObject g = Control ("steering", driver, "move_forward", "stop");
 		g.SetActive (false);
 		return g;
+	}
+
+	// A UI control with its collider on.
+	static GameObject Control (string name, string target, string pressed, string released = null)
+	{
+		Control control = Get (name).AddComponent<Control> ();
+		control.target = Get (target);
+		control.pressed = pressed;
+		control.released = released;
+		ColliderOn (name);
+		return control.gameObject;
 	}
 
 	static void ColliderOn (string name)
@@ -256,11 +293,13 @@ public static class Scenes
 		Get (name).GetComponent<BoxCollider> ().enabled = true;
 	}
 
-	// Its collider stays off until a script switches it on.
+	// Its collider stays off until a script switches it on. It lies off the origin, where the
+	// placeholders it is dragged onto stand, so that a drag moves it.
 	static GameObject Draggable (string name)
 	{
 		GameObject g = Get (name);
 		g.AddComponent<Drag> ();
+		g.transform.position = new Vector3 (-6f, -3f, 0f);
 		return g;
 	}
 

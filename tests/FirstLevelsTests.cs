@@ -12,15 +12,15 @@ public class FirstLevelsTests
 		Transform backgrounds = Game.Find ("backgrounds").transform;
 		Player.Run (14.4f);
 		Assert.True (Game.Saw ("ad banner at TOP_LEFT"));
-		Assert.False (main.steering.activeSelf);
+		Assert.False (Player.Press ("steering"));
 		Player.Run (0.2f);
 		Assert.True (main.steering.activeSelf);
 		Game.AssertAt (0.72f, 0f, Game.Find ("tanga").transform.position);
 		Assert.Equal (0f, backgrounds.position.x);
 
-		main.move_forward ();
+		Assert.True (Player.Press ("steering"));
 		Player.Run (2f);
-		main.stop ();
+		Assert.True (Player.Release ("steering"));
 		float x = backgrounds.position.x;
 		Assert.True (x < 0f);
 		Player.Run (1f);
@@ -38,7 +38,7 @@ public class FirstLevelsTests
 		Assert.Same (Game.Find ("tanga").transform, Game.Find ("wood3").transform.parent);
 		Assert.True (main.steering.activeSelf);
 
-		main.move_forward ();
+		Player.Press ("steering");
 		Player.Run (17.9f);
 		Assert.True (main.steering.activeSelf);
 		Player.Run (0.2f);
@@ -106,7 +106,7 @@ public class FirstLevelsTests
 			Assert.Equal (0f, Game.Find (bins [bin]).transform.eulerAngles.z);
 			Assert.True (truck.steering.activeSelf);
 
-			truck.move_forward ();
+			Player.Press ("steering");
 			if (bin < 2) {
 				Player.Run (1f);
 				Assert.True (Player.Touch ("Truck_main", "stop" + (bin + 1)));
@@ -170,6 +170,9 @@ public class FirstLevelsTests
 		Assert.False (Player.Drag ("wood2", "tanga"));
 		Assert.False (Game.Shown ("wood1t") || Game.Shown ("wood2t"));
 		Assert.True (Player.Drag ("wood1", "tanga"));
+		Assert.False (Game.Shown ("wood2t"));
+		Player.Touch ("man", "backgrounds");
+		Player.Drag ("wood1", "tanga");
 		Assert.False (Game.Shown ("wood2t"));
 
 		Game.Load (2);

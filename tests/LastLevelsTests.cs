@@ -54,7 +54,7 @@ public class LastLevelsTests
 		Assert.True (truck.steering.activeSelf);
 		Assert.Same (truck.transform, Game.Find ("box1").transform.parent);
 
-		truck.move_forward ();
+		Player.Press ("steering");
 		Player.Run (7.9f);
 		Assert.True (truck.steering.activeSelf);
 		Player.Run (0.2f);

@@ -36,22 +36,23 @@ public class MenuTests
 		Game.Load (0);
 		Player.Run (8f);
 		ExitPopUp exit = Game.Script<ExitPopUp> ();
+		Assert.False (Player.Click ("YesButton"));
 		Player.Key (KeyCode.Escape);
 		Assert.True (exit.ExitPopBg.activeSelf);
 		Assert.False (exit.playOfMainPage.activeSelf || exit.rateOfMainPage.activeSelf || exit.moreFunOfMainPage.activeSelf);
 
-		Player.Send ("Main", "NoButton");
+		Assert.True (Player.Click ("NoButton"));
 		Assert.False (exit.ExitPopBg.activeSelf);
 		Assert.True (exit.playOfMainPage.activeSelf && exit.rateOfMainPage.activeSelf && exit.moreFunOfMainPage.activeSelf);
 
 		Player.Key (KeyCode.Escape);
-		Player.Send ("Main", "rateButton");
-		Player.Send ("Main", "moreFunButton");
+		Player.Click ("rateButton");
+		Player.Click ("moreFunButton");
 		Assert.True (Game.Saw ("URL opened: " + exit.RateUs_Android));
 		Assert.True (Game.Saw ("URL opened: " + exit.MoreFun_Android));
-		Assert.False (Game.Saw ("quit"));
-		Player.Send ("Main", "YesButton");
-		Assert.True (Game.Saw ("quit"));
+		Assert.False (Player.HasQuit);
+		Player.Click ("YesButton");
+		Assert.True (Player.HasQuit);
 		Assert.True (Game.Saw ("sound Clik plays button click"));
 	}
 

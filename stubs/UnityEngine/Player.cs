@@ -1,7 +1,7 @@
 // Stand-in for Unity's player loop: not Unity's API but the host's part, used by example/ and tests/.
 // It holds the build list, runs fixed frames of 0.02 s (pending Starts, then Updates, then the
 // coroutines that are due; a scene load asked for in a frame happens at its end), finds messages by
-// name, plays the player's taps, drags, contacts and keys, and keeps the transcript.
+// name, plays the player's taps, presses, drags, contacts and keys, and keeps the transcript.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -39,6 +39,9 @@ namespace UnityEngine
 		// One line per event, without its time: what the console shows after the time.
 		public static readonly List<string> Transcript = new List<string> ();
 
+		// Application.Quit was called: the run ends.
+		public static bool HasQuit { get; internal set; }
+
 		internal static double Time { get { return frame * FrameTime; } }
 
 		// Appends a scene to the build list; its build index is the order added.
@@ -59,11 +62,13 @@ namespace UnityEngine
 			Input.held = null;
 			frame = busy = 0;
 			pendingLoad = null;
+			HasQuit = false;
 			sceneIndex = -1;
 			sceneName = null;
 		}
 
-		// Only a test's own call makes an ad ready, with the result it names.
+		// The player's `ad RESULT`, or a test's own call, makes the next rewarded video ready with the
+		// result it names.
 		public static void MakeAdReady (ShowResult result)
 		{
 			Advertisement.ready = result;
@@ -80,21 +85,23 @@ namespace UnityEngine
 		// Mouse down, a frame, mouse up; only an object with an enabled collider gets mouse messages.
 		public static bool Click (string name)
 		{
-			GameObject g = GameObject.Find (name);
-			if (!Hit (g))
-				return false;
-			Log ("click " + name);
-			Act (() => {
-				Input.mousePosition = g.transform.position;
-				Send (g, "OnMouseDown", null, false);
-				Frame ();
-				Send (g, "OnMouseUp", null, false);
-			});
-			return true;
+			return Mouse ("click", name, "OnMouseDown", "OnMouseUp");
 		}
 
-		// Mouse down on the object, the mouse moves onto the other's position over a few frames, there
-		// the two touch, a frame passes, mouse up.
+		// Mouse down, or mouse up, alone: the steering is held between them.
+		public static bool Press (string name)
+		{
+			return Mouse ("press", name, "OnMouseDown");
+		}
+
+		public static bool Release (string name)
+		{
+			return Mouse ("release", name, "OnMouseUp");
+		}
+
+		// Mouse down on the object, the mouse moves onto the other's position over a few frames; where
+		// that moved the object onto the other's position the two touch. A frame passes, mouse up, and
+		// where the object stands then is printed.
 		public static bool Drag (string name, string onto)
 		{
 			GameObject g = GameObject.Find (name), target = GameObject.Find (onto);
@@ -110,10 +117,12 @@ namespace UnityEngine
 					Send (g, "OnMouseDrag", null, false);
 					Frame ();
 				}
-				Contact (g, target);
+				if (!OnSpot (g, from) && OnSpot (g, target.transform.position))
+					Contact (g, target);
 				Frame ();
 				Send (g, "OnMouseUp", null, false);
 			});
+			Log (name + " at " + g.transform.position);
 			return true;
 		}
 
@@ -140,13 +149,22 @@ namespace UnityEngine
 			});
 		}
 
-		// What a UI event in the scene calls: the message to the active object of that name.
-		public static bool Send (string name, string method)
+		// The mouse messages in turn on the object, a frame between each two.
+		static bool Mouse (string verb, string name, params string[] messages)
 		{
 			GameObject g = GameObject.Find (name);
-			bool received = false;
-			Act (() => received = g != null && Send (g, method, null, true));
-			return received;
+			if (!Hit (g))
+				return false;
+			Log (verb + " " + name);
+			Act (() => {
+				Input.mousePosition = g.transform.position;
+				for (int i = 0; i < messages.Length; i++) {
+					if (i > 0)
+						Frame ();
+					Send (g, messages [i], null, false);
+				}
+			});
+			return true;
 		}
 
 		internal static void Log (string text)
@@ -294,6 +312,13 @@ namespace UnityEngine
 		static bool Hit (GameObject g)
 		{
 			return g != null && g.GetComponent<BoxCollider> ().enabled;
+		}
+
+		// The object stands on that spot of the screen (x and y).
+		static bool OnSpot (GameObject g, Vector3 spot)
+		{
+			Vector3 at = g.transform.position;
+			return Math.Abs (at.x - spot.x) < 0.01 && Math.Abs (at.y - spot.y) < 0.01;
 		}
 
 		static void Contact (GameObject a, GameObject b)

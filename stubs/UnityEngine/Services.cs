@@ -48,9 +48,11 @@ namespace UnityEngine
 			Player.Log ("URL opened: " + url);
 		}
 
+		// The run ends.
 		public static void Quit ()
 		{
 			Player.Log ("quit");
+			Player.HasQuit = true;
 		}
 	}
 

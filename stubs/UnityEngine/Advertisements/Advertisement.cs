@@ -1,6 +1,6 @@
-// Stand-in for Unity's ad service (UnityEngine.Advertisements). No ad is ever ready unless a test's own
-// call (Player.MakeAdReady) makes one ready with the result it names; Show then hands that result to
-// the callback and the ad is used up.
+// Stand-in for Unity's ad service (UnityEngine.Advertisements). No ad is ready unless the player's
+// `ad RESULT` or a test's own call (Player.MakeAdReady) makes one ready with the result it names; Show
+// then hands that result to the callback and the ad is used up.
 using System;
 
 namespace UnityEngine.Advertisements
