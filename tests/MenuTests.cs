@@ -34,9 +34,10 @@ public class MenuTests
 	public void EscapeOpensTheExitPopUpNoClosesItYesQuits ()
 	{
 		Game.Load (0);
+		Assert.False (Player.Click ("YesButton"));
+		Assert.False (Player.Click ("NoButton"));
 		Player.Run (8f);
 		ExitPopUp exit = Game.Script<ExitPopUp> ();
-		Assert.False (Player.Click ("YesButton"));
 		Player.Key (KeyCode.Escape);
 		Assert.True (exit.ExitPopBg.activeSelf);
 		Assert.False (exit.playOfMainPage.activeSelf || exit.rateOfMainPage.activeSelf || exit.moreFunOfMainPage.activeSelf);

@@ -104,6 +104,7 @@ namespace UnityEngine
 		// where the object stands then is printed.
 		public static bool Drag (string name, string onto)
 		{
+			Act (Starts);
 			GameObject g = GameObject.Find (name), target = GameObject.Find (onto);
 			if (!Hit (g) || target == null)
 				return false;
@@ -130,6 +131,7 @@ namespace UnityEngine
 		// OnTriggerEnter with the other's collider.
 		public static bool Touch (string a, string b)
 		{
+			Act (Starts);
 			GameObject first = GameObject.Find (a), second = GameObject.Find (b);
 			if (!Hit (first) || !Hit (second))
 				return false;
@@ -152,6 +154,7 @@ namespace UnityEngine
 		// The mouse messages in turn on the object, a frame between each two.
 		static bool Mouse (string verb, string name, params string[] messages)
 		{
+			Act (Starts);
 			GameObject g = GameObject.Find (name);
 			if (!Hit (g))
 				return false;
@@ -255,13 +258,7 @@ namespace UnityEngine
 		{
 			busy++;
 			frame++;
-			List<MonoBehaviour> pending;
-			while ((pending = Live ().Where (b => !b.started).ToList ()).Count > 0)
-				foreach (MonoBehaviour b in pending) {
-					b.started = true;
-					if (!b.gone)
-						Call (b, "Start", null);
-				}
+			Starts ();
 			foreach (MonoBehaviour b in Live ().ToList ())
 				if (!b.gone && b.enabled)
 					Call (b, "Update", null);
@@ -270,6 +267,18 @@ namespace UnityEngine
 					Step (c);
 			busy--;
 			Flush ();
+		}
+
+		// The Starts still pending, also run before a tap, press, drag or touch reaches the scene.
+		static void Starts ()
+		{
+			List<MonoBehaviour> pending;
+			while ((pending = Live ().Where (b => !b.started).ToList ()).Count > 0)
+				foreach (MonoBehaviour b in pending) {
+					b.started = true;
+					if (!b.gone)
+						Call (b, "Start", null);
+				}
 		}
 
 		static IEnumerable<MonoBehaviour> Live ()
