@@ -67,6 +67,8 @@ public class maker_kite_selection6 : MonoBehaviour
 		GameObject.Find ("Clik").GetComponent<AudioSource>().Play();
 		if(counter==2){
 			counter = 1;
+			GameObject.Find ("next_btn").GetComponent<tk2dButton>().enabled = false;
+			GameObject.Find ("back_btn").GetComponent<tk2dButton>().enabled = false;
 			GameObject.Find ("next_btn").GetComponent<SpriteRenderer>().enabled = true;
 			GameObject.Find ("back_btn").GetComponent<SpriteRenderer>().enabled = false;
 			iTween.MoveTo(GameObject.Find("kite2"),iTween.Hash("x",-9f,"y",0.84f,"easetype",iTween.EaseType.linear,"time",1f,"islocal",true));

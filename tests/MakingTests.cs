@@ -39,10 +39,12 @@ public class MakingTests
 		Player.Run (1.6f);
 		Game.AssertAt (0f, 0.84f, Game.Find (second).transform.localPosition);
 		Player.Click ("back_btn");
-		Player.Run (1.6f);
+		Player.Run (0.1f);
+		Player.Click ("next_btn");
+		Player.Run (1.5f);
 		Game.AssertAt (0f, 0.84f, Game.Find ("kite1").transform.localPosition);
 		Game.AssertAt (-9f, 0.84f, Game.Find (second).transform.localPosition);
-		Assert.False (Game.Shown ("back_btn"));
+		Assert.False (Game.Shown ("back_btn") || Game.On ("back_btn"));
 
 		Player.Click ("kite1");
 		Player.Run (0.1f);
