@@ -66,8 +66,8 @@ public class kite_competition13: MonoBehaviour {
 			iTween.ScaleTo (GameObject.Find ("look3"), iTween.Hash ("x", 0.25f, "y", 0.25f, "looptype", iTween.LoopType.pingPong, "easetype", iTween.EaseType.linear, "speed", 1f));
 		
 			// Starts a new ten second wait on every frame while peech is set, so many check_time
-			// coroutines are pending at once; each one cuts only if peech is still true when it
-			// wakes.
+			// coroutines are pending at once; each one cuts only if peech is still true, in the same
+			// hold, when it wakes.
 			StartCoroutine (check_time());
 
 			}
@@ -80,10 +80,11 @@ public class kite_competition13: MonoBehaviour {
 	}
 	IEnumerator check_time()
 	{	
+		float hold_time = count_time;
 		yield return new WaitForSeconds (10);
-		// Step 4 and kite_cut clear peech, so a wait that started before either one ends here
-		// without cutting a second time.
-		if (peech == true) {
+		// Step 4 and kite_cut clear peech, and step 3 marks each new hold, so a wait that started
+		// before either one, or in an earlier hold, ends here without cutting.
+		if (peech == true && hold_time == count_time) {
 			StartCoroutine (kite_cut());
 		}
 	}
@@ -182,7 +183,8 @@ public class kite_competition13: MonoBehaviour {
 			iTween.ScaleTo (GameObject.Find ("hold_button"), iTween.Hash ("x", 0.8f, "y", 0.8f, "looptype", iTween.LoopType.pingPong, "easetype", iTween.EaseType.linear, "speed", 3f));
 
 			// Set last, after the wait, so Update starts the duel scaling and the ten second check
-			// only once the hold button is ready.
+			// only once the hold button is ready. count_time marks when this hold began.
+			count_time = Time.time;
 			peech = true;
 
 		}

@@ -1,5 +1,5 @@
-// Stand-in for Unity's static services: Input, Cursor, Application, Debug, PlayerPrefs and Random.
-// Input is fed by the host's part (Player); the rest print to the transcript or keep values in memory.
+// Stand-in for Unity's static services: Input, Cursor, Application, Debug, PlayerPrefs, Random and
+// Time. Input and Time are fed by the host's part (Player); the rest print to the transcript or keep values in memory.
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -98,6 +98,14 @@ namespace UnityEngine
 		public static int Range (int min, int max)
 		{
 			return generator.Next (min, max);
+		}
+	}
+
+	public static class Time
+	{
+		// Seconds since the game started, at the current frame.
+		public static float time {
+			get { return (float) Player.Time; }
 		}
 	}
 }
