@@ -1,5 +1,6 @@
 // Stand-in for Unity's static services: Input, Cursor, Application, Debug, PlayerPrefs, Random and
-// Time. Input and Time are fed by the host's part (Player); the rest print to the transcript or keep values in memory.
+// Time. Input and Time are fed by the host's part (Player); the rest print to the transcript or keep
+// values in memory.
 using System.Collections.Generic;
 
 namespace UnityEngine
