@@ -17,7 +17,7 @@ public class collider_woodcutter3 : MonoBehaviour {
 		if(gameObject.transform.name == "machine"){
 			if(col.gameObject.name == "wood1"){
 				// Snaps the log to a fixed world position at the cutter mouth before the
-				// local-space slide at line 157.
+				// local-space slide below.
 				col.gameObject.transform.position= 	new Vector3(-4.262f,-.117f,0);
 				GameObject.Find("cutter_hit").GetComponent<ParticleSystem>().Play();
 				GameObject.Find("Clik").GetComponent<AudioSource>().Play();
@@ -30,7 +30,7 @@ public class collider_woodcutter3 : MonoBehaviour {
 			
 				yield return new WaitForSeconds(0.1f);
 				// "islocal" makes x and y relative to the log's parent, unlike the world position
-				// set at line 146.
+				// set above.
 				iTween.MoveTo(GameObject.Find("wood1"),iTween.Hash("x",-1.93f,"y",-.3f,"easetype",iTween.EaseType.linear,"time",1f,
 				                                                   "islocal",true));
 				

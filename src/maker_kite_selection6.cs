@@ -76,7 +76,7 @@ public class maker_kite_selection6 : MonoBehaviour
 			iTween.MoveTo(GameObject.Find("kite1"),iTween.Hash("x",0f,"y",0.84f,"easetype",iTween.EaseType.linear,"time",1f,"islocal",true));
 			yield return new WaitForSeconds (1f);
 			// The kite1 button is turned on again after returning to it. kite2 and kite3 are never
-			// enabled in the code shown here.
+			// enabled in this class.
 			GameObject.Find ("kite1").GetComponent<tk2dButton>().enabled = true;
 			GameObject.Find ("back_btn").GetComponent<SpriteRenderer>().enabled = false;
 			GameObject.Find ("next_btn").GetComponent<tk2dButton>().enabled = true;

@@ -13,8 +13,8 @@ public class wood_collection2: MonoBehaviour {
 		IEnumerator Start () {
 				DorbeVan.ShowAddBanner(DorbeVan.TeldetixAdPostion.TOP_LEFT);
 				yield return new WaitForSeconds (2.5f);
-				// A 0.001 s tween snaps the callout into view at the origin; line 19 snaps it back
-				// to y 3.97.
+				// A 0.001 s tween snaps the callout into view at the origin; the tween after the
+				// 2 s wait snaps it back to y 3.97.
 				iTween.MoveTo (GameObject.Find ("callout_word"), iTween.Hash ("x", 0f, "y", 0f, "easetype", iTween.EaseType.linear, "time", 0.001f));
 				GameObject.Find ("callout_sound").GetComponent<AudioSource> ().Play ();
 				yield return new WaitForSeconds (2f);
@@ -22,7 +22,7 @@ public class wood_collection2: MonoBehaviour {
 				GameObject.Find ("horse (1)").GetComponent<AudioSource> ().Play ();
 				GameObject.Find ("horse walking (1)").GetComponent<AudioSource> ().Play ();
 				GameObject.Find ("cart (1)").GetComponent<AudioSource> ().Play ();
-				// This 10 s drive matches the 10 s wait at line 30. Change both together.
+				// This 10 s drive matches the 10 s wait below. Change both together.
 				iTween.MoveTo (GameObject.Find ("tanga"), iTween.Hash ("x", 0.72f, "easetype", iTween.EaseType.linear, "time", 10f));
 				GameObject.Find ("koibhiname").GetComponent<Animator> ().enabled = true;
 				GameObject.Find ("hand").GetComponent<Animator> ().enabled = true;
@@ -84,7 +84,7 @@ public class wood_collection2: MonoBehaviour {
 		IEnumerator tanga_reched ()
 		{
 				steering.SetActive (false);
-				// This move uses local x, unlike the world-space move at line 23.
+				// This move uses local x, unlike the world-space move in Start.
 				iTween.MoveTo (GameObject.Find ("tanga"), iTween.Hash ("x", 12.82f, "easetype", iTween.EaseType.linear, "time", 10f, "islocal", true));
 				yield return new WaitForSeconds (3f);
 				// Objects spiral1 to spiral5 must all exist and be active. Otherwise Find returns
