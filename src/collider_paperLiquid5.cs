@@ -9,7 +9,7 @@ using UnityEngine.UI;
 /// GameObject.Find return null and the next GetComponent call throws.
 /// </summary>
 public class collider_paperLiquid5 : MonoBehaviour {
-	bool chekc_paper;
+	bool check_paper;
 	int final;
 	/// <summary>
 	/// Unity runs an IEnumerator OnTriggerEnter as a coroutine, so each accepted sheet gets its own
@@ -73,12 +73,12 @@ public class collider_paperLiquid5 : MonoBehaviour {
 			}
 
 	/// <summary>
-	/// Once chekc_paper is set, every frame lowers each sheet's alpha by 0.01, so a sheet that
+	/// Once check_paper is set, every frame lowers each sheet's alpha by 0.01, so a sheet that
 	/// starts opaque is gone after about 100 frames, roughly 1.7 s at 60 fps. Alpha keeps falling
 	/// below zero for as long as the flag stays true.
 	/// </summary>
 	void Update(){
-		if (chekc_paper){
+		if (check_paper){
 			GameObject.Find("ypaper").GetComponent<SpriteRenderer>().color = new Color (1,1,1, GameObject.Find("ypaper").GetComponent<SpriteRenderer>().color.a-.01f);
 			GameObject.Find("bpaper").GetComponent<SpriteRenderer>().color = new Color (1,1,1, GameObject.Find("bpaper").GetComponent<SpriteRenderer>().color.a-.01f);
 			GameObject.Find("rpaper").GetComponent<SpriteRenderer>().color = new Color (1,1,1, GameObject.Find("rpaper").GetComponent<SpriteRenderer>().color.a-.01f);
@@ -106,7 +106,7 @@ public class collider_paperLiquid5 : MonoBehaviour {
 		// the scene is unloaded.
 		iTween.RotateBy(GameObject.Find("grari_small"),iTween.Hash("z",-10.0f,"speed",700f,"easetype",iTween.EaseType.linear,"looptype",iTween.LoopType.loop));
 		iTween.RotateBy(GameObject.Find("grarri_big"),iTween.Hash("z",-10.0f,"speed",700f,"easetype",iTween.EaseType.linear,"looptype",iTween.LoopType.loop));
-		chekc_paper = true;
+		check_paper = true;
 		// The waits add up to 5 + 1.3 + 1 = 7.3 s from the press until lock becomes clickable.
 		yield return new WaitForSeconds(5);
 		GameObject.Find("machinemeter_hit").GetComponent<ParticleSystem>().Play();
@@ -124,7 +124,7 @@ public class collider_paperLiquid5 : MonoBehaviour {
 		
 	}
 	IEnumerator lock_function(){
-		chekc_paper = false;
+		check_paper = false;
 		GameObject.Find("Clik").GetComponent<AudioSource>().Play();
 		GameObject.Find("indicator4").GetComponent<SpriteRenderer>().enabled=false;
 		GameObject.Find("indicator4").GetComponent<Animator>().enabled=false;
@@ -133,7 +133,7 @@ public class collider_paperLiquid5 : MonoBehaviour {
 		GameObject.Find("lock_hit").GetComponent<ParticleSystem>().Play();
 		GameObject.Find("water4").GetComponent<ParticleSystem>().Play();
 
-		// Draining to y = 0 takes 3 s; chekc_paper is cleared above, so Update no longer restarts
+		// Draining to y = 0 takes 3 s; check_paper is cleared above, so Update no longer restarts
 		// the ScaleTo to y = 1 that would replace it.
 		iTween.ScaleTo(GameObject.Find("liquid_paper"),	iTween.Hash("x",1.0f,"y",0.0f,"easetype",iTween.EaseType.linear,"time",3f));
 		yield return new WaitForSeconds(2);
