@@ -9,7 +9,7 @@ public class GameManager
 
 	public Vector3 is_old_position;
 	public Vector3 back_truck_door;
-	public Vector3 blusher_boxp1;
+	public Vector3 dust_bin_position;
 
 	public int making_kite_select;
 	public int competitor_kite_select;

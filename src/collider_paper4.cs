@@ -69,9 +69,9 @@ public class collider_paper4 : MonoBehaviour
 				yield return new WaitForSeconds(1);
 				
 				
-				// Sends the bin back to a spot stored on GameManager. The same blusher_boxp1 point
-				// is used for every bin.
-				iTween.MoveTo(GameObject.Find("pdust_bin"),iTween.Hash("x",GameManager.Instance.blusher_boxp1.x,"y",GameManager.Instance.blusher_boxp1.y,"time",1,"easetype",iTween.EaseType.linear));
+				// Sends the bin back to a spot stored on GameManager. The same dust_bin_position
+				// field is used for every bin.
+				iTween.MoveTo(GameObject.Find("pdust_bin"),iTween.Hash("x",GameManager.Instance.dust_bin_position.x,"y",GameManager.Instance.dust_bin_position.y,"time",1,"easetype",iTween.EaseType.linear));
 				
 				
 				// back_truck_door is written by the stop branches, so on a later bin the door
@@ -193,7 +193,7 @@ public class collider_paper4 : MonoBehaviour
 				
 				yield return new WaitForSeconds(1);
 				
-				iTween.MoveTo(GameObject.Find("gdustbin"),iTween.Hash("x",GameManager.Instance.blusher_boxp1.x,"y",GameManager.Instance.blusher_boxp1.y,"time",1,"easetype",iTween.EaseType.linear));
+				iTween.MoveTo(GameObject.Find("gdustbin"),iTween.Hash("x",GameManager.Instance.dust_bin_position.x,"y",GameManager.Instance.dust_bin_position.y,"time",1,"easetype",iTween.EaseType.linear));
 				
 				iTween.MoveTo(GameObject.Find("truck_back"),iTween.Hash("x",GameManager.Instance.back_truck_door.x,"y",GameManager.Instance.back_truck_door.y,"time",1,"easetype",iTween.EaseType.linear));
 				
@@ -252,7 +252,7 @@ public class collider_paper4 : MonoBehaviour
 				
 				yield return new WaitForSeconds(1);
 				
-				iTween.MoveTo(GameObject.Find("bdustbin"),iTween.Hash("x",GameManager.Instance.blusher_boxp1.x,"y",GameManager.Instance.blusher_boxp1.y,"time",1,"easetype",iTween.EaseType.linear));
+				iTween.MoveTo(GameObject.Find("bdustbin"),iTween.Hash("x",GameManager.Instance.dust_bin_position.x,"y",GameManager.Instance.dust_bin_position.y,"time",1,"easetype",iTween.EaseType.linear));
 				
 				iTween.MoveTo(GameObject.Find("truck_back"),iTween.Hash("x",GameManager.Instance.back_truck_door.x,"y",GameManager.Instance.back_truck_door.y,"time",1,"easetype",iTween.EaseType.linear));
 				

@@ -75,7 +75,7 @@ public class paper_collection4 : MonoBehaviour
 			GameObject.Find ("Truck_main").GetComponent<BoxCollider>().enabled =true;
 			// Each branch writes its own bin's position to this same field, replacing the previous
 			// bin's.
-			GameManager.Instance.blusher_boxp1 = GameObject.Find ("pdust_bin").transform.position;
+			GameManager.Instance.dust_bin_position = GameObject.Find ("pdust_bin").transform.position;
 		}
 		else if (counter == 2) //green
 		{
@@ -85,7 +85,7 @@ public class paper_collection4 : MonoBehaviour
 			GameObject.Find ("gpaper").GetComponent<SpriteRenderer> ().sortingOrder = 4;
 			GameObject.Find ("gdustbin").GetComponent<BoxCollider>().enabled =true;
 			GameObject.Find ("Truck_main").GetComponent<BoxCollider>().enabled =true;
-			GameManager.Instance.blusher_boxp1 = GameObject.Find ("gdustbin").transform.position;
+			GameManager.Instance.dust_bin_position = GameObject.Find ("gdustbin").transform.position;
 		} 
 		else if (counter == 3) //black
 		{
@@ -98,7 +98,7 @@ public class paper_collection4 : MonoBehaviour
 			} 
 			GameObject.Find ("bdustbin").GetComponent<BoxCollider>().enabled =true;
 			GameObject.Find ("Truck_main").GetComponent<BoxCollider>().enabled =true;
-			GameManager.Instance.blusher_boxp1 = GameObject.Find ("bdustbin").transform.position;
+			GameManager.Instance.dust_bin_position = GameObject.Find ("bdustbin").transform.position;
 		}
 	}//end of truck backclick
 }//end of class
