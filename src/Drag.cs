@@ -19,7 +19,7 @@ public class Drag : MonoBehaviour {
 
 		Cursor.visible = true;
 
-		GameManager.Instance.is_old_position = gameObject.transform.position;
+		GameManager.Instance.old_position = gameObject.transform.position;
 
 		if (ActionDownEvent != null)
 		{
@@ -48,7 +48,7 @@ public class Drag : MonoBehaviour {
 
 		// The object always returns to where it was picked up, and this happens before
 		// ActionUpEvent handlers run.
-		gameObject.transform.position = GameManager.Instance.is_old_position; 
+		gameObject.transform.position = GameManager.Instance.old_position; 
 
 		if (ActionUpEvent != null)
 		{

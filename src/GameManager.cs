@@ -7,7 +7,7 @@ public class GameManager
 {
 	public static readonly GameManager Instance = new GameManager ();
 
-	public Vector3 is_old_position;
+	public Vector3 old_position;
 	public Vector3 back_truck_door;
 	public Vector3 dust_bin_position;
 

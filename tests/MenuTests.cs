@@ -92,7 +92,7 @@ public class MenuTests
 		Assert.True (moves.Count > 1);
 		Game.AssertAt (0f, 3.97f, moves [moves.Count - 1]);
 		Assert.Equal (start, wood.transform.position);
-		Assert.Equal (start, GameManager.Instance.is_old_position);
+		Assert.Equal (start, GameManager.Instance.old_position);
 	}
 
 	[Fact]
